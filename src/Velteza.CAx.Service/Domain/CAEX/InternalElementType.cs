@@ -1,0 +1,6 @@
+namespace Velteza.CAx.Service.Domain.CAEX
+{
+    public class InternalElementType : SystemUnitClassType
+    {
+    }
+}

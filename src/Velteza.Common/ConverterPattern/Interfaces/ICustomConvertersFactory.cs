@@ -1,0 +1,7 @@
+namespace Velteza.Common.ConverterPattern.Interfaces
+{
+    public interface ICustomConvertersFactory
+    {
+        CustomConverters Create();
+    }
+}

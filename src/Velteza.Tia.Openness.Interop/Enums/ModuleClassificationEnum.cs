@@ -1,0 +1,9 @@
+namespace Velteza.Tia.Openness.Interop.Enums
+{
+    public enum ModuleClassificationEnum
+    {
+        None,
+        HeadModule,
+        CPU
+    }
+}
