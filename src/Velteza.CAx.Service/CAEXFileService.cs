@@ -42,9 +42,12 @@ namespace Velteza.CAx.Service
         {
             var elements = file.InstanceHierarchy.SelectMany(h => h.InternalElement).SelectMany(i => i.GetAllDescendants(true)).ToList();
             var elementsById = new Dictionary<string, InternalElementType>();
-            foreach (var element in elements.Where(e => e.ID != null && !elementsById.ContainsKey(e.ID)))
+            foreach (var element in elements)
             {
-                elementsById.Add(element.ID, element);
+                if (element.ID != null && !elementsById.ContainsKey(element.ID))
+                {
+                    elementsById.Add(element.ID, element);
+                }
             }
 
             foreach (var link in elements.SelectMany(e => e.InternalLink))
