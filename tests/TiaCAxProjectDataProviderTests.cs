@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Velteza.Common.Base;
 using Velteza.Tia.CAx.DataProvider;
 using Velteza.Tia.Openness.Interop.Domain;
+using Velteza.Tia.Openness.Interop.Domain.HW;
 using Velteza.Tia.Openness.Interop.Enums;
 using Xunit;
 
@@ -43,6 +45,14 @@ namespace Velteza.Tia.CAx.DataProvider.Tests
         private static string Attribute(string name, string value)
         {
             return "<Attribute Name=\"" + name + "\"><Value>" + value + "</Value></Attribute>";
+        }
+
+        /// <summary>
+        /// Converts a file whose only device holds one rack with the given modules and returns them
+        /// </summary>
+        private static List<TiaModule> GetModules(string modules)
+        {
+            return Get(WriteFile(Element("d", "Device", Element("r", "DeviceItem", modules)))).Value.Devices[0].Racks[0].Modules;
         }
 
         [Fact]
@@ -111,12 +121,9 @@ namespace Velteza.Tia.CAx.DataProvider.Tests
         [Fact]
         public void Get_TakesOrderNumberAfterLastColonOfTypeIdentifier()
         {
-            var path = WriteFile(Element("d", "Device", Element("r", "DeviceItem",
-                Element("m1", "DeviceItem", Attribute("TypeIdentifier", "a:b:XYZ"))
+            var modules = GetModules(Element("m1", "DeviceItem", Attribute("TypeIdentifier", "a:b:XYZ"))
                 + Element("m2", "DeviceItem", Attribute("TypeIdentifier", "XYZ"))
-                + Element("m3", "DeviceItem", ""))));
-
-            var modules = Get(path).Value.Devices[0].Racks[0].Modules;
+                + Element("m3", "DeviceItem", ""));
 
             Assert.Equal(new[] { "XYZ", "XYZ", "" }, modules.Select(m => m.OrderNumber));
         }
@@ -124,12 +131,9 @@ namespace Velteza.Tia.CAx.DataProvider.Tests
         [Fact]
         public void Get_ClassifiesOnlyExactCpuAndHeadModule()
         {
-            var path = WriteFile(Element("d", "Device", Element("r", "DeviceItem",
-                Element("m1", "DeviceItem", Attribute("DeviceItemType", "cpu"))
+            var modules = GetModules(Element("m1", "DeviceItem", Attribute("DeviceItemType", "cpu"))
                 + Element("m2", "DeviceItem", Attribute("DeviceItemType", "HeadModules"))
-                + Element("m3", "DeviceItem", ""))));
-
-            var modules = Get(path).Value.Devices[0].Racks[0].Modules;
+                + Element("m3", "DeviceItem", ""));
 
             Assert.All(modules, m => Assert.Equal(ModuleClassificationEnum.None, m.Classification));
             Assert.Equal(3, modules.Count);
