@@ -19,9 +19,7 @@ namespace Velteza.Tia.CAx.DataProvider.Extensions
             // its descendants.
             var connectionsInIET = iet.InternalLink.FilterConnections().ToList();
 
-            // Each descendant is cast to SystemUnitClassType to reach its InternalLink list; an
-            // element of another type makes the cast throw.
-            var connectionsInDescendants = iet.GetAllDescendants(false).SelectMany(i => ((SystemUnitClassType)i).InternalLink).FilterConnections().ToList();
+            var connectionsInDescendants = iet.GetAllDescendants(false).SelectMany(i => i.InternalLink).FilterConnections().ToList();
 
             connectionsInIET.AddRange(connectionsInDescendants);
 
